@@ -26,6 +26,7 @@ public class Menu : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        Instance = this;
         anim();
         // Delayed one second so the ad opens after the intro tweens begin.
         Invoke("MenuAd", 1f);

@@ -38,9 +38,10 @@ public class Onbtnclick : MonoBehaviour {
                 break;
     case "playbtn":
     
-                    // Sets goPlane and waits 0.5 seconds, the length of the plane's fly-off tween,
-                    // before leaving the scene.
+                    // Sets goPlane, flies the plane off and waits 0.5 seconds, the length of the
+                    // plane's fly-off tween, before leaving the scene.
                     Menu.goPlane = true;
+                    Menu.Instance.GoTit();
                     Invoke("ForPlayBtn",0.5f);
                    
                    

@@ -15,7 +15,7 @@ public class mute : MonoBehaviour {
 	void OnMouseDown()
 	{
 		print("OnMouseDown");
-		if(PlayerPrefs.GetString("muteon")=="false")
+		if(PlayerPrefs.GetString("muteon")!="true")
 		{
 
 			mute1=true;

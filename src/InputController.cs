@@ -1,0 +1,5 @@
+/// <summary>
+/// The throttle's input; MobileControls holds one.
+/// </summary>
+public class InputController {
+}
