@@ -87,7 +87,7 @@ public static class Scenes
 
     static void Add(string scene, Action build)
     {
-        Engine.scenes[scene] = loaded =>
+        Engine.scenes[scene] = () =>
         {
             Console.WriteLine("scene " + scene);
             new GameObject("Main Camera").transform.localPosition = new Vector3(0, 0, -10);

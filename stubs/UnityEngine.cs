@@ -15,11 +15,7 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
         public static void DontDestroyOnLoad(Object o) { ((o as Component)?.gameObject ?? (GameObject)o).kept = true; }
-        public static void Destroy(Object o)
-        {
-            if (o is GameObject g) GameObject.all.Remove(g);
-            else if (o is Component c) c.gameObject.components.Remove(c);
-        }
+        public static void Destroy(Component c) { c.gameObject.components.Remove(c); }
     }
 
     public class GameObject : Object
@@ -94,7 +90,7 @@ namespace UnityEngine
     /// <summary>The player loop: scene loads, Awake, Start, mouse presses, Update and Invoke.</summary>
     public static class Engine
     {
-        public static readonly Dictionary<string, Action<string>> scenes = new Dictionary<string, Action<string>>(StringComparer.OrdinalIgnoreCase);
+        public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
         internal static readonly List<(MonoBehaviour b, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static string pending;
         static int frame;
@@ -128,7 +124,7 @@ namespace UnityEngine
                 {
                     GameObject.all.RemoveAll(g => !g.transform.root.gameObject.kept);
                     invokes.RemoveAll(i => !GameObject.all.Contains(i.b.gameObject));
-                    build(name);
+                    build();
                 }
             }
             for (var fresh = Live().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Live().Where(b => !b.started).ToList())
@@ -218,7 +214,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public override string ToString() => Engine.Text("({0}, {1})", x, y);
     }
 
