@@ -127,7 +127,8 @@ namespace UnityEngine
                     build();
                 }
             }
-            for (var fresh = Live().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Live().Where(b => !b.started).ToList())
+            List<MonoBehaviour> fresh;
+            while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
             {
                 foreach (var b in fresh.Where(b => !b.awoken)) { b.awoken = true; b.Call("Awake"); }
                 foreach (var b in fresh) { b.started = true; b.Call("Start"); }
