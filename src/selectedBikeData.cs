@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Truck selection screen. Trucks 1 and 2 can always be picked; truck N from 3 up also needs a
-/// saved flight count of at least N.
+/// saved flight count of at least N, or the level progress that hides its lock.
 /// </summary>
 public class selectedBikeData : MonoBehaviour {
 	public GameObject Title;
@@ -67,19 +67,19 @@ public class selectedBikeData : MonoBehaviour {
 					MenuPage.planenumber=2;
 					goToOtherLevel();
 				}
-				if(hit.transform.name=="flightupg3" && PlayerPrefs.GetInt(GameEnums.Totalflights)>=3)
+				if(hit.transform.name=="flightupg3" && (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>=4 || PlayerPrefs.GetInt(GameEnums.Totalflights)>=3))
 				{
 					selectedbike="truck3";
 					MenuPage.planenumber=3;
 					goToOtherLevel();
 				}
-				if(hit.transform.name=="flightupg4" && PlayerPrefs.GetInt(GameEnums.Totalflights)>=4)
+				if(hit.transform.name=="flightupg4" && (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>=6 || PlayerPrefs.GetInt(GameEnums.Totalflights)>=4))
 				{
 					selectedbike="truck4";
 					MenuPage.planenumber=4;
 					goToOtherLevel();
 				}
-				if(hit.transform.name=="flightupg5" && PlayerPrefs.GetInt(GameEnums.Totalflights)>=5)
+				if(hit.transform.name=="flightupg5" && (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>=8 || PlayerPrefs.GetInt(GameEnums.Totalflights)>=5))
 				{
 					selectedbike="truck5";
 					MenuPage.planenumber=5;
@@ -131,7 +131,7 @@ public class selectedBikeData : MonoBehaviour {
 	
 	public void unlockShareBike()
 	{
-		PlayerPrefs.GetInt (GameEnums.Totalflights, 2);
+		PlayerPrefs.SetInt (GameEnums.Totalflights, 2);
 		ShareButton.SetActive (false);
 	}
 

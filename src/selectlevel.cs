@@ -138,7 +138,7 @@ public class selectlevel : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides the padlocks for levels 2 to 9 that the saved count has reached. A count of 0 or 1
+	/// Hides the padlocks for levels 2 to 10 that the saved count has reached. A count of 0 or 1
 	/// leaves them all showing.
 	/// </summary>
 	void checklocks()
@@ -175,6 +175,10 @@ public class selectlevel : MonoBehaviour {
 		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>=9)
 		{
 			lock9.gameObject.SetActive(false);
+		}
+		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>=10)
+		{
+			lock10.gameObject.SetActive(false);
 		}
 		
 	}

@@ -190,8 +190,8 @@ namespace UnityEngine
         static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>();
         static string file;
         public static IEnumerable<KeyValuePair<string, object>> all => values;
-        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
+        public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
         public static void DeleteAll() { values.Clear(); file = null; }

@@ -265,14 +265,17 @@ public class GameTests
     public void PlaneLocksFollowTheFlightCountAndLevels()
     {
         PlayerPrefs.SetInt(GameEnums.Totalflights, 2);
-        PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 7);
+        PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 5);
         Play("load TruckSelection", "wait 2");
-        Assert.False(Obj("lockTex4").activeSelf);
-        Assert.True(Obj("lockTex5").activeSelf);
-        Play("click arrowrighttsel", "wait 1.2", "click arrowrighttsel", "wait 1.2", "click flightupg3", "wait 0.2");
+        Assert.False(Obj("lockTex3").activeSelf);
+        Assert.True(Obj("lockTex4").activeSelf);
+        Play("click arrowrighttsel", "wait 1.2", "click arrowrighttsel", "wait 1.2", "click arrowrighttsel", "wait 1.2", "click flightupg4", "wait 0.2");
         Assert.Equal("TruckSelection", Scene);
-        PlayerPrefs.SetInt(GameEnums.Totalflights, 3);
-        Play("click flightupg3", "wait 0.2");
+        PlayerPrefs.SetInt(GameEnums.Totalflights, 4);
+        Play("click flightupg4", "wait 0.2");
+        Assert.Equal(4, MenuPage.planenumber);
+        PlayerPrefs.SetInt(GameEnums.Totalflights, 2);
+        Play("load TruckSelection", "wait 2", "click arrowrighttsel", "wait 1.2", "click arrowrighttsel", "wait 1.2", "click flightupg3", "wait 0.2");
         Assert.Equal(3, MenuPage.planenumber);
         PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 8);
         Play("load TruckSelection");
