@@ -40,7 +40,6 @@ public class GameTests
     int Count(string line) => output.ToString().Split('\n').Count(l => l.Trim() == line);
     string Scene => output.ToString().Split('\n').Last(l => l.StartsWith("scene ")).Trim().Substring(6);
 
-    // Job 1
     [Fact]
     public void MenuTweensInAsksForOneAdAndScrollsClouds()
     {
@@ -56,7 +55,6 @@ public class GameTests
         Assert.Equal(Time.time * 0.02f, Obj("cloudes1").GetComponent<Renderer>().material.mainTextureOffset.x, 0.001);
     }
 
-    // Job 2
     [Fact]
     public void MenuButtonsActAfterTheirPress()
     {
@@ -74,7 +72,6 @@ public class GameTests
         Assert.Equal(1, Count("[ad] more games page"));
     }
 
-    // Job 3
     [Fact]
     public void LevelSelectOpensOnlyUnlockedLevels()
     {
@@ -92,7 +89,6 @@ public class GameTests
         Assert.Equal("TruckSelection", Scene);
     }
 
-    // Job 4
     [Fact]
     public void LoadingStretchesItsScreenAndLoadsTheTarget()
     {
@@ -103,7 +99,6 @@ public class GameTests
         Assert.Equal("Store", Scene);
     }
 
-    // Job 5
     [Fact]
     public void PlaneSelectStartsTheRememberedLevelWithTheChosenPlane()
     {
@@ -119,7 +114,6 @@ public class GameTests
         Assert.Equal(2, Pref(GameEnums.Totalflights));
     }
 
-    // Job 6
     [Fact]
     public void LevelShowsTheChosenPlaneCameraAndControls()
     {
@@ -138,7 +132,6 @@ public class GameTests
         Assert.Equal(new Vector3(4, 4), At("Hud"));
     }
 
-    // Job 7
     [Fact]
     public void LevelCompleteBanksAdvancesAndGoesBackToMenu()
     {
@@ -162,7 +155,6 @@ public class GameTests
         Assert.Equal(0, MenuPage.lvlcoins);
     }
 
-    // Job 8
     [Fact]
     public void LevelFailBanksAndRetriesTheSameLevel()
     {
@@ -178,7 +170,6 @@ public class GameTests
         Assert.Equal(0, MenuPage.lvlscore);
     }
 
-    // Job 9
     [Fact]
     public void GameWinBanksAdvancesAndTweensIn()
     {
@@ -194,7 +185,6 @@ public class GameTests
         Assert.Equal(1, Obj("Title").GetComponent<Renderer>().material.color.a);
     }
 
-    // Job 10, in a normal run
     [Fact]
     public void StorePurchaseIsRefusedAndUnlocksNothing()
     {
@@ -204,7 +194,6 @@ public class GameTests
         Assert.Empty(PlayerPrefs.all);
     }
 
-    // Job 10, when the test makes the billing stand-in pay
     [Fact]
     public void PaidProductsUnlockAndStopAds()
     {
@@ -219,7 +208,6 @@ public class GameTests
         Assert.Equal(0, Count("[ad] interstitial"));
     }
 
-    // Job 11
     [Fact]
     public void SoundButtonTogglesAndTheScreenStartsAsSaved()
     {
@@ -237,7 +225,6 @@ public class GameTests
         Assert.Equal(0, AudioListener.volume);
     }
 
-    // Job 12
     [Fact]
     public void MoreGamesOpensOnlyOnItsOwnTexture()
     {
