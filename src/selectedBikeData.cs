@@ -90,10 +90,10 @@ public class selectedBikeData : MonoBehaviour {
 	}
 	/// <summary>
 	/// Loads the level picked on the level screen through the Loading scene, so
-	/// selectlevel.kklevelname must already be set.
+	/// selectlevel.selectedLevelName must already be set.
 	/// </summary>
 	void goToOtherLevel () { 
-		Loading.levelName = selectlevel.kklevelname;
+		Loading.levelName = selectlevel.selectedLevelName;
 		print(Loading.levelName + "::levelname");
 		Application.LoadLevel ("Loading");
 	}

@@ -24,7 +24,7 @@ public class selectlevel : MonoBehaviour {
 	public GameObject Title;
 	public GameObject L_Arrow,R_Arrow;
 	int clickCount=0;
-	public static string kklevelname;
+	public static string selectedLevelName;
 	public string selectedCar;
 	public Color selectedOverColor;
 	int increase=15;
@@ -70,10 +70,10 @@ public class selectlevel : MonoBehaviour {
 	
 	/// <summary>
 	/// Stores the chosen level and goes to truck selection first through the Loading scene.
-	/// selectedBikeData later loads kklevelname.
+	/// selectedBikeData later loads selectedLevelName.
 	/// </summary>
 	void loadGame (string levelName) {
-		kklevelname = levelName;
+		selectedLevelName = levelName;
 		Loading.levelName = "TruckSelection";
 		Application.LoadLevel ("Loading");
 	}

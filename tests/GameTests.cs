@@ -84,7 +84,7 @@ public class GameTests
         Assert.Equal("Selectlevel", Scene);
         Play("click level1", "wait 0.2");
         Assert.Equal(1, MenuPage.currentLevel);
-        Assert.Equal("LEVEL1", selectlevel.kklevelname);
+        Assert.Equal("LEVEL1", selectlevel.selectedLevelName);
         Assert.Equal(1, Count("scene Loading"));
         Assert.Equal("TruckSelection", Scene);
     }
