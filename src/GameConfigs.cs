@@ -7,12 +7,12 @@ using Prime31;
 /// </summary>
 public class GameConfigs : MonoBehaviour
 {
-	public static GameConfigs mee;
+	public static GameConfigs Instance;
 	const string NoAds = "noads";
 
 	void Awake()
 	{
-		mee = this;
+		Instance = this;
 		DontDestroyOnLoad(gameObject);
 		GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
 		GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;

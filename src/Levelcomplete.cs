@@ -35,7 +35,7 @@ public class Levelcomplete : MonoBehaviour
     }
     void DisplayAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.Instance.ShowAd();
     }
     public void gonextlevel()
     {

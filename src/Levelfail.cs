@@ -28,7 +28,7 @@ public class Levelfail : MonoBehaviour {
     }
     void DisplayAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.Instance.ShowAd();
     }
     void anim()
 	{

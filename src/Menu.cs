@@ -33,7 +33,7 @@ public class Menu : MonoBehaviour
     }
     void MenuAd()
     {
-        GameConfigs.mee.ShowAd();
+        GameConfigs.Instance.ShowAd();
     }
     void anim()
     {

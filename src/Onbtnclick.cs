@@ -50,7 +50,7 @@ public class Onbtnclick : MonoBehaviour {
     Application.LoadLevel("Settings");
         break;
     case "moregamesbtn":
-    GameConfigs.mee.ShowMoreGames();
+    GameConfigs.Instance.ShowMoreGames();
                 Debug.Log("More ");
         break;
     case "retrybtn":

@@ -22,7 +22,7 @@ public class moregamesBtn : MonoBehaviour {
 		// Every click is checked, but only one landing on this object's GUITexture opens more
 		// games.
 		if (guiTexture.HitTest (Input.mousePosition)) {
-			GameConfigs.mee.ShowMoreGames();
+			GameConfigs.Instance.ShowMoreGames();
 			Debug.Log("More");
 		}
 	}

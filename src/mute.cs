@@ -21,13 +21,13 @@ public class mute : MonoBehaviour {
 			mute1=true;
 
 			AudioListener.volume=0f;
-			mute_sprite.mee.ChangeTheDamnSprite();
+			mute_sprite.Instance.ChangeTheDamnSprite();
 		}
 		else
 		{
 			mute1=false;
 			AudioListener.volume=1f;
-			mute_sprite.mee.ChangeTheDamnSprite();
+			mute_sprite.Instance.ChangeTheDamnSprite();
 		}
 	}
 }

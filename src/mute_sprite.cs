@@ -5,12 +5,12 @@ public class mute_sprite : MonoBehaviour {
 	public Sprite sprite2;
 	public SpriteRenderer spriteRenderer;
 
-	public static mute_sprite mee;
+	public static mute_sprite Instance;
 	// Use this for initialization
 	void Start () {
 		// Static handle used by mute. It is set only in Start, so it stays null until this object
 		// has started.
-		mee=this;
+		Instance=this;
 		spriteRenderer=GetComponent<SpriteRenderer>();
 		if(spriteRenderer.sprite==null){
 			spriteRenderer.sprite=sprite1;

@@ -42,7 +42,7 @@ public class selectlevel : MonoBehaviour {
 		anim();
 		// Both arrows start hidden, and only the right arrow comes back, after 1.2 seconds.
 		Invoke("ActiveBtn",1.2f);
-		GameConfigs.mee.showOurAd ();
+		GameConfigs.Instance.showOurAd ();
 	}
 	void ActiveBtn()
 	{

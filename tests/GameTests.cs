@@ -204,7 +204,7 @@ public class GameTests
         Play("click unlockall2", "wait 1");
         Assert.Equal(11, Pref(GameEnums.TotalUnlockedLevs));
         Play("click noadsbtn", "wait 1");
-        GameConfigs.mee.ShowAd();
+        GameConfigs.Instance.ShowAd();
         Assert.Equal(0, Count("[ad] interstitial"));
     }
 
