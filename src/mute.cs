@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class mute : MonoBehaviour {
-	public static bool mute1=false;
+	public static bool muted=false;
 	public Texture2D muteTex;
 	public Texture2D unMuteTex;
 	void Start () 
@@ -18,14 +18,14 @@ public class mute : MonoBehaviour {
 		if(PlayerPrefs.GetString("muteon")!="true")
 		{
 
-			mute1=true;
+			muted=true;
 
 			AudioListener.volume=0f;
 			mute_sprite.Instance.ChangeTheDamnSprite();
 		}
 		else
 		{
-			mute1=false;
+			muted=false;
 			AudioListener.volume=1f;
 			mute_sprite.Instance.ChangeTheDamnSprite();
 		}
