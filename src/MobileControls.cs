@@ -12,7 +12,7 @@ public class MobileControls : MonoBehaviour
     private GUITexture leftBtn;
     private GUITexture rightBtn;
     private GUITexture downBtn;
-    private GUITexture breakBtn;
+    private GUITexture brakeBtn;
     private GUITexture cameraViewBtn;
     private GUITexture gearBox;
     private GUITexture gearRodKey;
@@ -21,7 +21,7 @@ public class MobileControls : MonoBehaviour
 	private float y_assig = -35f;
     private float y_diff = 0f;
 	private bool mouseHold =false;
-	private bool temp = false;
+	private bool dragStarted = false;
     public InputController ThrottleController = new InputController();
     /// <summary>
     /// Captured once when the component is created, so the drag limits do not follow later screen
@@ -45,8 +45,8 @@ public class MobileControls : MonoBehaviour
         leftBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         rightBtn = GameObject.Find("RightKey").GetComponent<GUITexture>();
         rightBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
-        breakBtn = GameObject.Find("BrakeKey").GetComponent<GUITexture>();
-        breakBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
+        brakeBtn = GameObject.Find("BrakeKey").GetComponent<GUITexture>();
+        brakeBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         downBtn = GameObject.Find("DownKey").GetComponent<GUITexture>();
         downBtn.pixelInset = new Rect(0, 0, Screen.width / 15, Screen.width / 15);
         cameraViewBtn = GameObject.Find("CamerazoomKey").GetComponent<GUITexture>();
@@ -66,14 +66,14 @@ public class MobileControls : MonoBehaviour
         if (Input.GetMouseButton(0))
         {
             // Fires every frame while the button is held, so the knob grab test below is repeated
-            // each frame and guarded by temp.
+            // each frame and guarded by dragStarted.
             MovementControl(Input.mousePosition);
         }
-		// Releasing ends the drag and clears temp so the next press can grab the knob again.
+		// Releasing ends the drag and clears dragStarted so the next press can grab the knob again.
 		if(Input.GetMouseButtonUp(0))
 		{
 			mouseHold = false;
-			temp = false;
+			dragStarted = false;
 		}
 		if(mouseHold)
 		{
@@ -101,19 +101,19 @@ public class MobileControls : MonoBehaviour
             }
             
 		}
-        onMouseDown();
-        onMouseUp();
+        onKeyDown();
+        onKeyUp();
     }
 
     private void MovementControl(Vector2 position)
     {
-        // Only a press that starts on the knob begins a drag; temp keeps a held press from
+        // Only a press that starts on the knob begins a drag; dragStarted keeps a held press from
         // restarting it and resetting y_init.
-        if (gearBox.GetScreenRect().Contains(position) && temp == false)
+        if (gearBox.GetScreenRect().Contains(position) && dragStarted == false)
         {
 			mouseHold=true;
 			y_init = Input.mousePosition.y;
-			temp =true;
+			dragStarted =true;
         }
 		if(accelerationBtn.GetScreenRect().Contains(position))
 		{
@@ -125,7 +125,7 @@ public class MobileControls : MonoBehaviour
 		if(leftBtn.GetScreenRect().Contains(position))
 		{
         }
-		if(breakBtn.GetScreenRect().Contains(position))
+		if(brakeBtn.GetScreenRect().Contains(position))
 		{
 
 		
@@ -145,7 +145,7 @@ public class MobileControls : MonoBehaviour
 		}
     }
 
-	void onMouseDown()
+	void onKeyDown()
     {
 		
 		if(Input.GetKeyDown(KeyCode.UpArrow)){
@@ -175,7 +175,7 @@ public class MobileControls : MonoBehaviour
 		}
     }
 
-	void onMouseUp()
+	void onKeyUp()
     {
 		
 		if(Input.GetKeyUp(KeyCode.UpArrow)){
