@@ -31,7 +31,7 @@ public class selectlevel : MonoBehaviour {
 	RaycastHit hit=new RaycastHit();
 	Ray ray=new Ray();
 	float[] num=new float[5];
-	int totalBikes=2;
+	int totalPages=2;
 	// Use this for initialization
 	void Start ()
 	{
@@ -185,8 +185,8 @@ public class selectlevel : MonoBehaviour {
 	public void rightMove(){
 		L_Arrow.gameObject.SetActive(true);
 		R_Arrow.gameObject.SetActive(false);
-		// With totalBikes set to 2 the board has two pages, at x = 0 and x = -15.
-		if(clickCount<(totalBikes-1)){
+		// The two pages of the board sit at x = 0 and x = -15.
+		if(clickCount<(totalPages-1)){
 			clickCount++;
 			// Starting from x = 0 always targets the second page.
 			if(Bikes.transform.position.x==0f){
