@@ -16,13 +16,11 @@ public class adjustToScreen : MonoBehaviour {
 		// it scales both x and y.
 		if(ShouldScale)
 		{ 
-			Vector3 posnew = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z );
-			transform.localScale = posnew;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z );
 		}
 		else if(scalexy)
 		{
-			Vector3 posnew = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z );
-			transform.localScale = posnew;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z );
 			
 		}
 	}

@@ -63,7 +63,7 @@ public class planeactive : MonoBehaviour {
 			planeactive5.gameObject.tag = "Finish";
 			// planename is set only when the second aircraft is chosen.
 			planename = planeactive2.transform.name;
-			print("" + planename);
+			print(planename);
 		}
 		if(MenuPage.planenumber == 3)
 		{
